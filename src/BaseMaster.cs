@@ -1,0 +1,8 @@
+using System.Web.UI;
+
+namespace FTWebControl
+{
+	public class BaseMaster : MasterPage
+	{
+	}
+}

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="FT.IndexUC" %>
+<ul id="ulIndexes" class="indexes" runat="server"></ul>
