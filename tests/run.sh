@@ -29,9 +29,9 @@ check "6 footer" 'CustArea6">Copyright'
 check "7 no proxy" 'data-proxy-enabled="false" data-proxy-ip="" data-proxy-port="" data-proxy-uid="" data-proxy-pwd="" data-activex=""'
 check "8 indexes" '<li>NIFTY 50</li><li>SENSEX</li></ul>'
 signin "VendorId=4&IsCipherLnkEnabled=true&UserName=Ravi"
-check "2 vendor 4" 'name="ctl00\$txtOtp" id.*divGenCipher" style="display:block;"'
+check "2 vendor 4" 'type="text" name="ctl00\$txtOtp" id.*divGenCipher" style="display:block;"'
 signin "VendorId=1&IsCipherLnkEnabled=true&UserName=Ravi"
-check "2 other vendor" 'name="ctl00\$txtOtp" id.*divGenCipher" style="display:none"'
+check "2 other vendor" 'type="text" name="ctl00\$txtOtp" id.*divGenCipher" style="display:none"'
 PAGE=$(curl -s -b $JAR -H "Accept-Language: hi-IN" "$B/src/Default.aspx?ProxyEnabled=true&ProxyIP=127.0.0.1&ProxyPort=3128&ProxyUid=pu&ProxyPwd=pp&ActiveX=1")
 check "6 hindi footer" 'CustArea6">कॉपीराइट'
 check "7 proxy" 'data-proxy-enabled="true" data-proxy-ip="127.0.0.1" data-proxy-port="3128" data-proxy-uid="pu" data-proxy-pwd="pp" data-activex="1"'
