@@ -164,8 +164,9 @@ namespace FT
 					htmlString = (String)HttpContext.Current.Cache[strCacheName];
 				}
 			}
-			catch
+			catch(Exception ex)
 			{
+				ErrorLog.WriteLog("NetNetMaster.master","LoadFooterDiv",GenericConfigManager.EXCEPTION_STACKTRACE_STATUS,ex);
 			}
 			finally
 			{
@@ -198,9 +199,9 @@ namespace FT
 				{
 					strProxyUserId=Request.QueryString["ProxyUid"];
 				}
-				if(Request.QueryString["ProxyPwd"]!=null) 
+				if(Request.Form["ProxyPwd"]!=null) 
 				{
-					strProxyPassword=Request.QueryString["ProxyPwd"];
+					strProxyPassword=Request.Form["ProxyPwd"];
 				}
 
                 if (ConfigManager.ACTIVEX_FLAG == "ON" && Request.QueryString["ActiveX"]!= null)

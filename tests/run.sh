@@ -32,7 +32,7 @@ signin "VendorId=4&IsCipherLnkEnabled=true&UserName=Ravi"
 check "2 vendor 4" 'type="text" name="ctl00\$txtOtp" id.*divGenCipher" style="display:block;"'
 signin "VendorId=1&IsCipherLnkEnabled=true&UserName=Ravi"
 check "2 other vendor" 'type="text" name="ctl00\$txtOtp" id.*divGenCipher" style="display:none"'
-PAGE=$(curl -s -b $JAR -H "Accept-Language: hi-IN" "$B/src/Default.aspx?ProxyEnabled=true&ProxyIP=127.0.0.1&ProxyPort=3128&ProxyUid=pu&ProxyPwd=pp&ActiveX=1")
+PAGE=$(curl -s -b $JAR -H "Accept-Language: hi-IN" -d ProxyPwd=pp "$B/src/Default.aspx?ProxyEnabled=true&ProxyIP=127.0.0.1&ProxyPort=3128&ProxyUid=pu&ProxyPwd=qq&ActiveX=1")
 check "6 hindi footer" 'CustArea6">कॉपीराइट'
 check "7 proxy" 'data-proxy-enabled="true" data-proxy-ip="127.0.0.1" data-proxy-port="3128" data-proxy-uid="pu" data-proxy-pwd="pp" data-activex="1"'
 PAGE=$(curl -s $B/src/Default.aspx)
