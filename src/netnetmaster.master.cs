@@ -57,8 +57,6 @@ namespace FT
 
 					this.strCipherDisc = AdminConfigManager.ECIPHER_TNC_FLAG;
 					
-					DateTime dt=objUser.DateLastLogin;
-
 					this.strLastLoginTime=objUser.DateLastLogin.ToString("MMM dd yyyy hh:mm:ss tt");
 					if(objUser.LastLoginIPAddr!=null) 
 					{
